@@ -35,6 +35,7 @@ public static class Program
     /// <summary>Runs each command on the level as it stands.</summary>
     public static void Commands(TextReader input, TextWriter output)
     {
+        Engine.Output = output.WriteLine;
         string line;
         while (!Engine.Quitted && (line = input.ReadLine()) != null)
         {
