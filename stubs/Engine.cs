@@ -43,8 +43,7 @@ namespace UnityEngine
 
         public static void Load(string level)
         {
-            foreach (var o in objects) o.destroyed = true;
-            objects.Clear();
+            foreach (var o in objects.ToArray()) Remove(o);
             routines.Clear();
             started.Clear();
             loading = null;
@@ -126,9 +125,10 @@ namespace UnityEngine
             o.destroyed = true;
             if (o is Component c) c.gameObject.components.Remove(c);
             if (o is not GameObject g) return;
+            foreach (var part in g.components) part.destroyed = true;
             objects.Remove(g);
             g.transform.parent = null;
-            foreach (var child in objects.Where(k => k.transform.parent == g.transform).ToArray()) Remove(child);
+            foreach (var child in objects.Where(k => ReferenceEquals(k.transform.parent, g.transform)).ToArray()) Remove(child);
         }
 
         internal static void Resume(Routine r)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight }
+    public enum TextAnchor { UpperLeft, UpperRight }
 
     public class GUIStyle
     {
@@ -52,7 +52,7 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image) => Draw("texture", position, image?.name);
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {

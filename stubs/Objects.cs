@@ -63,7 +63,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => self;
         public bool activeInHierarchy => self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool active => activeInHierarchy;
 

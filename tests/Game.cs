@@ -7,13 +7,6 @@ using Xunit;
 /// <summary>Runs the example with typed commands, as a player does, and reads what it printed.</summary>
 public abstract class Game
 {
-    // the menu's scene buttons, as they call main_menu
-    protected const string Practice = "send main_menu PracticeMode\nframes 2\n";
-    protected const string TwoPlayers = "send main_menu TwoPlayer\nframes 15\nsend main_menu OneNameNext\nsend main_menu IrePlayer\n"
-        + "send main_menu opponentNext\nsend main_menu THiPlayer2\nsend main_menu VersusNext\nframes 2\n";
-    protected const string Done = "tap 670 445\n";
-    protected const string Shot = "hold 1216 736 25\nframes 160\n";
-
     protected Game() => PlayerPrefs.DeleteAll();
 
     protected static string Run(string commands, params string[] start)

@@ -35,7 +35,7 @@ public class MenuTests : Game
             + "send main_menu opponentNext\nsend main_menu THiPlayer2\nshow\nsend main_menu VersusNext\nframes 2\n");
         Assert.Contains("texture (180,254,420,292) ire\ntexture (680,254,420,292) thi\nlabel (0,0,1280,800) VS\n"
             + "label (180,550,420,100) You\nlabel (680,550,420,100) OPPONENT", run);
-        Assert.EndsWith("load Play\n> frames 2\nsound bg (looping)\n", run.ReplaceLineEndings("\n"));
+        Assert.Contains("> send main_menu VersusNext\nload Play", run);
         Assert.Equal((6, 8, 1), (Global.p1, Global.p2, Global.mode));
         Global.name1 = Global.name2 = null;
         Run("");

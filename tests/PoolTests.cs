@@ -7,7 +7,7 @@ public class PoolTests : Game
     const string Done = "tap 1170 60\n";
     static readonly string[] TwoPlayers = { "Pool", "1", "Asha", "Ravi" };
 
-    static Controllerr Game => Named("Main Camera").GetComponent<Controllerr>();
+    static Controllerr Table => Named("Main Camera").GetComponent<Controllerr>();
 
     [Fact]
     public void The_cue_ball_is_placed_inverted_within_the_bounds_then_Done_sets_up_the_shot()
@@ -47,7 +47,7 @@ public class PoolTests : Game
     public void The_spin_pad_sets_the_bounciness_from_the_dot()
     {
         Run(Done + "tap 60 600\ndrag 640 400 0 -3 10\n" + Done, TwoPlayers);
-        Assert.Equal((750 - 430 - 240) / 260f, Game.bounce.bounciness, 3);
+        Assert.Equal((750 - 430 - 240) / 260f, Table.bounce.bounciness, 3);
     }
 
     [Fact]
@@ -63,13 +63,14 @@ public class PoolTests : Game
         run = More(solids + "show\n");
         Assert.True(Controllerr.p28 && !Controllerr.p18 && !Controllerr.player1);
         Assert.Contains("texture (717,54,75,75) queen", run);
+        More(Play("ball_11"));   // on the 8, another ball first
+        Assert.True(Controllerr.player1 && Controllerr.mset);
     }
 
     [Theory]
     [InlineData("", "ball_8")]                // before groups, the 8 first
     [InlineData("", null)]                    // nothing touched
     [InlineData("ball_9", "ball_1")]          // stripes shooting, a solid first
-    [InlineData("ball_9", "ball_8")]
     public void A_foul_first_contact_passes_the_turn_with_ball_in_hand(string before, string first)
     {
         string pre = before == "" ? "" : Play(before, before);

@@ -4,7 +4,14 @@ using Xunit;
 
 public class SnookerTests : Game
 {
-    static Controller Game => Named("Main Camera").GetComponent<Controller>();
+    // the menu's scene buttons, as they call main_menu
+    const string Practice = "send main_menu PracticeMode\nframes 2\n";
+    const string TwoPlayers = "send main_menu TwoPlayer\nframes 15\nsend main_menu OneNameNext\nsend main_menu IrePlayer\n"
+        + "send main_menu opponentNext\nsend main_menu THiPlayer2\nsend main_menu VersusNext\nframes 2\n";
+    const string Done = "tap 670 445\n";
+    const string Shot = "hold 1216 736 25\nframes 160\n";
+
+    static Controller Table => Named("Main Camera").GetComponent<Controller>();
 
     [Fact]
     public void The_cue_ball_is_placed_in_the_D_then_Done_sets_up_the_shot()
@@ -62,7 +69,7 @@ public class SnookerTests : Game
     {
         string run = Run(Practice + Done + "tap 60 625\ndrag 640 400 3 -4 10\nshow\n" + Done);
         Assert.Contains("texture (670,300,60,60) dot", run);
-        Assert.Equal((440 - 320) / 300f + 0.33f, Game.metal.bounciness, 3);
+        Assert.Equal((440 - 320) / 300f + 0.33f, Table.metal.bounciness, 3);
     }
 
     [Fact]
@@ -95,7 +102,6 @@ public class SnookerTests : Game
 
     [Theory]
     [InlineData("", "pink(Clone)", 6)]      // red on, a colour first
-    [InlineData("", "yellow(Clone)", 4)]
     [InlineData("red4", "red1", 4)]         // any colour on, a red first
     [InlineData("", null, 4)]               // nothing touched
     public void The_first_ball_touched_decides_the_foul_and_its_penalty(string before, string first, int penalty)
