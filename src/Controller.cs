@@ -496,12 +496,13 @@ public class Controller : MonoBehaviour
 			if(cbcount%3==0) cbb();
 			fol = true;
 			// Potting the cue ball costs 4 when red, yellow, green or brown is on or nominated. It
-			// costs 5 for blue, 6 for pink and 7 for black, so pink on gives minus 6.
+			// costs 5 for blue, 6 for pink and 7 for black, so pink on gives minus 6. A higher
+			// penalty already set by the shot stays.
 			if (minus<4 && (red || yel ||gre||bro||any&&(tyel||tgre||tbro))) minus = 4;
 			else if (minus<5 && (blu||any&&tblu)) minus = 5;
 			else if (minus<6 && (pin||any&&tpin)) minus = 6;
 			else if (bla||any&&tbla) minus = 7;
-			else minus = 4;
+			else if (minus<4) minus = 4;
 			// A cue-ball pot is not settled here. chupo brings the cue ball back after 2 s and
 			// returns to placing mode, and the penalty is applied by the regen that follows the
 			// Done button.
@@ -1309,7 +1310,7 @@ public class Controller : MonoBehaviour
 			// This is the scoring rule for the finished shot. With nothing pending, the turn
 			// passes. With points only, they go to the player on, who keeps the turn. With a
 			// penalty, it is taken from the player on, who loses the turn, and a penalty takes
-			// precedence over plus. For example, score1 10 with minus 4 and player1 on gives
+			// precedence over plus, which is dropped. For example, score1 10 with minus 4 and player1 on gives
 			// score1 6 and player2 on.
 			if (minus == 0 && plus==0) {
 				if (Global.player1)
@@ -1328,6 +1329,7 @@ public class Controller : MonoBehaviour
 				else
 					score2 -= minus;
 				minus = 0;
+				plus = 0;
 				if (Global.player1)
 					Global.player1 = false;
 				else

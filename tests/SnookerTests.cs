@@ -131,13 +131,23 @@ public class SnookerTests : Game
     }
 
     [Theory]
-    [InlineData("green(Clone)", 4)]
-    [InlineData("pink(Clone)", 6)]
-    [InlineData("black(Clone)", 7)]
-    public void A_cue_ball_in_off_after_a_nomination_costs_the_nominated_value(string nominated, int penalty)
+    [InlineData("red1", "green(Clone)", 4)]
+    [InlineData("red1", "pink(Clone)", 6)]
+    [InlineData("red1", "black(Clone)", 7)]
+    [InlineData("", "pink(Clone)", 6)]   // red on, the foul on pink stays above 4
+    public void A_cue_ball_in_off_costs_the_highest_of_4_the_ball_on_and_the_ball_hit(string before, string first, int penalty)
     {
-        Run(Practice + Done + Play("red1", "red1") + "roll manna(Clone) 5 0 0\nhit manna(Clone) " + nominated + "\npot manna(Clone)\n");
+        string pre = before == "" ? "" : Play(before, before);
+        Run(Practice + Done + pre + "roll manna(Clone) 5 0 0\nhit manna(Clone) " + first + "\npot manna(Clone)\n");
         Assert.Equal(penalty, Controller.minus);
+    }
+
+    [Fact]
+    public void A_penalty_drops_the_point_of_a_red_potted_in_the_same_shot()
+    {
+        string run = Run(TwoPlayers + Done + Play("pink(Clone)", "red3") + "tap 431 483\n" + Play("blue(Clone)") + "show\n");
+        Assert.Contains("label (350,110,200,200) 0\n", run.Split("> show")[1]);
+        Assert.Contains("label (10,320,1280,100) You Turn", run.Split("> show")[1]);
     }
 
     [Fact]
