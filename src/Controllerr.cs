@@ -427,6 +427,9 @@ public class Controllerr : MonoBehaviour
 	}
 	void regen()
 	{
+		// Stops the overhead move cammove started, so a shot that ends within its 2 s leaves the
+		// camera where it is put here.
+		iTween.Stop();
 		// Camera sits 25 units along x from the cue ball at height 30 and the cue 17 units at
 		// height 20.8, both facing the ball; Start uses the same layout.
 		transform.eulerAngles = new Vector3(15, 270, 0);
@@ -636,10 +639,12 @@ public class Controllerr : MonoBehaviour
 			}
 
 			// Done ends placement: unfreezes the remaining balls, widens the placement range for
-			// later fouls and sets up the cue behind the ball.
+			// later fouls and sets up the cue behind the ball. An again left by the shot in which
+			// the cue ball dropped is dropped too.
 			if (GUI.Button(new Rect(1070, 10, 200, 100), "", done))
 			{
 				mset = false;
+				again = false;
 				fmanna = true;
 				ball1 = GameObject.Find("ball_1");
 				ball2 = GameObject.Find("ball_2");

@@ -100,6 +100,23 @@ public class PoolTests : Game
     }
 
     [Theory]
+    [InlineData("pot ball_9\npot manna(Clone)\n")]
+    [InlineData("pot manna(Clone)\npot ball_9\n")]
+    public void A_scratch_that_also_pots_an_own_ball_leaves_the_next_player_no_kept_turn(string pots)
+    {
+        Run(Done + Play("ball_1") + "roll manna(Clone) 5 0 0\nhit manna(Clone) ball_9\n" + pots + "frames 60\n" + Done + Play("ball_1"), TwoPlayers);
+        Assert.False(Controllerr.player1);
+    }
+
+    [Fact]
+    public void A_shot_that_ends_within_2_s_leaves_the_camera_behind_the_cue_ball()
+    {
+        Run(Done + "hold 1216 736 25\nframes 21\n" + Play("ball_3") + "frames 60\n", TwoPlayers);
+        Assert.Equal("(69, 30, -18)", At("Main Camera").ToString());
+        Assert.Equal(new Vector3(15, 270, 0), Named("Main Camera").transform.eulerAngles);
+    }
+
+    [Theory]
     [InlineData(true, "Asha WINS")]
     [InlineData(false, "Ravi WINS")]
     public void The_8_wins_for_a_shooter_on_it_and_loses_otherwise(bool onThe8, string winner)
