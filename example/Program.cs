@@ -19,9 +19,9 @@ public static class Program
         {
             // what the pool's own menu would set
             Controllerr.player1 = true;
+            if (args.Length > 1) Controllerr.mode = int.Parse(args[1]);
             if (args.Length > 3)
             {
-                Controllerr.mode = int.Parse(args[1]);
                 Controllerr.name1 = args[2];
                 Controllerr.name2 = args[3];
             }
@@ -67,14 +67,15 @@ public static class Program
                 Touch(TouchPhase.Ended, F(1), F(2));
                 break;
             case "hold":
-                Touch(TouchPhase.Began, F(1), F(2));
-                for (int i = 0; i < F(3); i++) Touch(TouchPhase.Stationary, F(1), F(2));
-                Touch(TouchPhase.Ended, F(1), F(2));
+                float hx = F(1), hy = F(2), frames = F(3);
+                Touch(TouchPhase.Began, hx, hy);
+                for (int i = 0; i < frames; i++) Touch(TouchPhase.Stationary, hx, hy);
+                Touch(TouchPhase.Ended, hx, hy);
                 break;
             case "drag":
-                float x = F(1), y = F(2);
+                float x = F(1), y = F(2), dx = F(3), dy = F(4), steps = F(5);
                 Touch(TouchPhase.Began, x, y);
-                for (int i = 0; i < F(5); i++) Touch(TouchPhase.Moved, x += F(3), y += F(4), F(3), F(4));
+                for (int i = 0; i < steps; i++) Touch(TouchPhase.Moved, x += dx, y += dy, dx, dy);
                 Touch(TouchPhase.Ended, x, y);
                 break;
             case "key":
@@ -94,7 +95,14 @@ public static class Program
                 Engine.Frame();
                 break;
             case "roll":
-                Find(Words(1, w.Length - 3)).GetComponent<Rigidbody>().velocity = new Vector3(F(w.Length - 3), F(w.Length - 2), F(w.Length - 1));
+                var rolled = Find(Words(1, w.Length - 3));
+                var rigid = rolled.GetComponent<Rigidbody>();
+                if (rigid == null) throw new ArgumentException("no Rigidbody on " + rolled.name);
+                rigid.velocity = new Vector3(F(w.Length - 3), F(w.Length - 2), F(w.Length - 1));
+                Engine.Frame();
+                break;
+            case "move":
+                Find(Words(1, w.Length - 3)).transform.position = new Vector3(F(w.Length - 3), F(w.Length - 2), F(w.Length - 1));
                 Engine.Frame();
                 break;
             case "rest":

@@ -226,8 +226,7 @@ public class SnookerTests : Game
     {
         Run(Practice + Done + "roll red1 8 3 -4\nhit red1 Pocket Net\n");
         Assert.Equal(new Vector3(2, 3, -1), Named("red1").GetComponent<Rigidbody>().velocity);
-        Named("red1").transform.position = new Vector3(8, -1, 6);
-        More("frames 1\n");
+        More("move red1 8 -1 6\n");
         Assert.Equal(-1.5f, At("red1").y);
     }
 
