@@ -123,7 +123,8 @@ public class Controllerr : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// Escape toggles the pause overlay, except after the game has ended.
+		// Escape toggles the pause overlay and, as the buttons do, time, except after the game has
+		// ended.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			if (!isGameOver)
@@ -135,6 +136,7 @@ public class Controllerr : MonoBehaviour
 						GetComponent<AudioSource>().PlayOneShot(hit_sound);
 					}
 					isGamePaused = true;
+					Time.timeScale = 0;
 
 
 				}
@@ -145,6 +147,7 @@ public class Controllerr : MonoBehaviour
 						GetComponent<AudioSource>().PlayOneShot(hit_sound);
 					}
 					isGamePaused = false;
+					Time.timeScale = 1;
 				}
 			}
 		}
@@ -710,12 +713,12 @@ public class Controllerr : MonoBehaviour
 					if (phase == TouchPhase.Moved)
 					{
 						mpos = touch.position;
-						hph = mpos.x;
+						hph = mpos.x * native_width / Screen.width;
 
-						// Touch y is measured up from the bottom of the screen while GUI y runs
-						// down from the top, so it is inverted here before being used as the dot's
-						// top edge.
-						hpv = 750 - mpos.y;
+						// Touch y is measured in pixels up from the bottom of the screen while GUI
+						// y runs in 1280x800 units down from the top, so it is scaled and inverted
+						// here before being used as the dot's top edge.
+						hpv = 750 - mpos.y * native_height / Screen.height;
 					}
 				}
 			}
@@ -786,6 +789,7 @@ public class Controllerr : MonoBehaviour
 				}
 				if (GUI.Button(new Rect(10, 550, 100, 100), "", point))
 				{
+					hpv = 370; hph = 610;
 					cue_point = true;
 				}
 				if (player1)

@@ -44,10 +44,12 @@ public class PoolTests : Game
     }
 
     [Fact]
-    public void The_spin_pad_sets_the_bounciness_from_the_dot()
+    public void The_spin_pad_sets_the_bounciness_from_the_dot_which_starts_in_the_middle()
     {
         Run(Done + "tap 60 600\ndrag 640 400 0 -3 10\n" + Done, TwoPlayers);
         Assert.Equal((750 - 430 - 240) / 260f, Table.bounce.bounciness, 3);
+        More("tap 60 600\n" + Done);
+        Assert.Equal(0.5f, Table.bounce.bounciness, 3);
     }
 
     [Fact]
@@ -141,7 +143,7 @@ public class PoolTests : Game
     }
 
     [Fact]
-    public void Escape_toggles_the_pause_and_the_pause_button_stops_time_with_an_ad_in_mode_0()
+    public void Escape_toggles_the_pause_and_time_as_the_buttons_do_with_an_ad_in_mode_0()
     {
         string run = Run(Done + "key Escape\nshow\nkey Escape\nshow\n", TwoPlayers);
         Assert.Contains("> key Escape\nsound hit_sound\n> show\ntexture (0,0,1280,800) dark\ntexture (512,212,256,256) gamepaused", run);
@@ -151,6 +153,10 @@ public class PoolTests : Game
         Assert.Equal(0, Time.timeScale);
         More("tap 970 500\n");
         Assert.Equal(1, Time.timeScale);
+        More("tap 640 50\nkey Escape\n");
+        Assert.Equal(1, Time.timeScale);
+        More("key Escape\n");
+        Assert.Equal(0, Time.timeScale);
         Assert.Contains("load Pool", More("tap 640 50\ntap 677 500\n"));
         Assert.Contains("load main_menu", More("frames 2\n" + Done + "tap 640 50\ntap 390 500\n"));
     }
