@@ -1529,11 +1529,12 @@ public class Controller : MonoBehaviour
 						if (phase == TouchPhase.Moved) {
 							endPos = touch.position;
 
-							hp = endPos.y;
-							hph = endPos.x;
+							hp = endPos.y * native_height / Screen.height;
+							hph = endPos.x * native_width / Screen.width;
 						}
 					}
 				}
+				// Touch pixels are scaled to the 1280x800 GUI units first.
 				// The spin stick is limited to touch y 220 to 520 and x 500 to 720. The dot is
 				// drawn at 740 - hp because touch y counts up from the bottom while GUI y counts
 				// down.
@@ -1840,7 +1841,7 @@ public class Controller : MonoBehaviour
 			else
 				tt = 3;
 
-			if(fol)
+			if(fol && Event.current.type == EventType.Repaint)
 			{
 				rem_time -= Time.deltaTime;
 
