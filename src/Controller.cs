@@ -1529,12 +1529,12 @@ public class Controller : MonoBehaviour
 						if (phase == TouchPhase.Moved) {
 							endPos = touch.position;
 
-							hp = endPos.y * native_height / Screen.height;
-							hph = endPos.x * native_width / Screen.width;
+							hp = endPos.y / ry;
+							hph = endPos.x / rx;
 						}
 					}
 				}
-				// Touch pixels are scaled to the 1280x800 GUI units first.
+				// Touch pixels are divided by the GUI scale rx, ry into the 1280x800 units first.
 				// The spin stick is limited to touch y 220 to 520 and x 500 to 720. The dot is
 				// drawn at 740 - hp because touch y counts up from the bottom while GUI y counts
 				// down.

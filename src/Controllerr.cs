@@ -713,12 +713,12 @@ public class Controllerr : MonoBehaviour
 					if (phase == TouchPhase.Moved)
 					{
 						mpos = touch.position;
-						hph = mpos.x * native_width / Screen.width;
+						hph = mpos.x / rx;
 
 						// Touch y is measured in pixels up from the bottom of the screen while GUI
-						// y runs in 1280x800 units down from the top, so it is scaled and inverted
-						// here before being used as the dot's top edge.
-						hpv = 750 - mpos.y * native_height / Screen.height;
+						// y runs in 1280x800 units down from the top, so it is divided by ry and
+						// inverted here before being used as the dot's top edge.
+						hpv = 750 - mpos.y / ry;
 					}
 				}
 			}
