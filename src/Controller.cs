@@ -169,7 +169,7 @@ public class Controller : MonoBehaviour
 
 	public void Start()
 	{
-		this.WinOnce=false;
+		WinOnce=false;
 
 		// Time.timeScale and the static fields outlive a scene reload. Restart reloads this scene,
 		// possibly while paused with timeScale 0, and relies on everything being reset here.
@@ -177,12 +177,8 @@ public class Controller : MonoBehaviour
 		splash = true;
 		// cam_pos and cam_rot keep the starting camera pose, which regen restores before each
 		// shot.
-		var v = transform.position;
-
-		cam_pos = v;
-		var v1 = transform.eulerAngles;
-
-		cam_rot =v1;
+		cam_pos = transform.position;
+		cam_rot = transform.eulerAngles;
 		mset = true;
 		clevel = 900;
 		variable = 0;
@@ -212,13 +208,13 @@ public class Controller : MonoBehaviour
 		tblu = false;
 		tpin = false;
 		tbla = false;
-		ball_main = Instantiate(ball_pre) as GameObject;
-		ball_yellow = Instantiate(yellow_pre) as GameObject;
-		ball_green = Instantiate(green_pre) as GameObject;
-		ball_brown = Instantiate(brown_pre) as GameObject;
-		ball_blue = Instantiate(blue_pre) as GameObject;
-		ball_pink = Instantiate(pink_pre) as GameObject;
-		ball_black = Instantiate(black_pre) as GameObject;
+		ball_main = Instantiate(ball_pre);
+		ball_yellow = Instantiate(yellow_pre);
+		ball_green = Instantiate(green_pre);
+		ball_brown = Instantiate(brown_pre);
+		ball_blue = Instantiate(blue_pre);
+		ball_pink = Instantiate(pink_pre);
+		ball_black = Instantiate(black_pre);
 		danda.SetActive(false);
 		top_cam.SetActive(true);
 		metal.bounciness = 0.5f;
@@ -319,52 +315,33 @@ public class Controller : MonoBehaviour
 			{	
 				if(touch.phase==TouchPhase.Moved)
 				{
-					Vector3 temp;
 					if(touch.deltaPosition.x>0 )
 					{
 						var v = ball_main.transform.position;
-						v.x = ball_main.transform.position.x + (0.08f);
-						temp = v;
-						var v1 = temp;
-
-						v1.x=temp.x;
-						var v2 = v1;
-						ball_main.transform.position =v2;
+						v.x = ball_main.transform.position.x + 0.08f;
+						ball_main.transform.position = v;
 					}
 
 					else if(touch.deltaPosition.x<0)
 					{	
 
 						var v = ball_main.transform.position;
-						v.x = ball_main.transform.position.x -(0.08f);
-						temp = v;
-						var v1 = temp;
-
-						v1.x=temp.x;
-						var v2 = v1;
-						ball_main.transform.position =v2;
+						v.x = ball_main.transform.position.x - 0.08f;
+						ball_main.transform.position = v;
 					}
 
 					if(touch.deltaPosition.y>0 )
 					{
 						var v = ball_main.transform.position;
-						v.z = ball_main.transform.position.z + (0.08f);
-						temp = v;
-						var v1 = temp;
-						v1.z=temp.z;
-						var v2 = v1;
-						ball_main.transform.position =v2;
+						v.z = ball_main.transform.position.z + 0.08f;
+						ball_main.transform.position = v;
 					}
 
 					else if(touch.deltaPosition.y<0 )
 					{
 						var v = ball_main.transform.position;
-						v.z = ball_main.transform.position.z - (0.08f);
-						temp = v;
-						var v1 = temp;
-						v1.z=temp.z;
-						var v2 = v1;
-						ball_main.transform.position =v2;
+						v.z = ball_main.transform.position.z - 0.08f;
+						ball_main.transform.position = v;
 					}
 
 					// The cue ball is held in a half circle. x may not pass -20.3, and a ball
@@ -372,15 +349,11 @@ public class Controller : MonoBehaviour
 					// onto the circle. With radius 4 and distance 5, it moves 1 unit toward the
 					// centre.
 					distance = Vector3.Distance(ball_main.transform.position, new Vector3(-20.3f, -1.535591f, 6.15f));
-					if(ball_main.transform.position.x >(-20.3f))
+					if(ball_main.transform.position.x > -20.3f)
 					{
 						var v = ball_main.transform.position;
-						v.x = (-20.3f);
-						temp = v;
-						var v1 = temp;
-						v1.x=temp.x;
-						var v2 = v1;
-						ball_main.transform.position =v2;
+						v.x = -20.3f;
+						ball_main.transform.position = v;
 					}
 
 					if(distance >radius)
@@ -400,7 +373,7 @@ public class Controller : MonoBehaviour
 		// After a two-second wait the cue ball returns and placing resumes. Balls are refrozen,
 		// and regen runs with mset set, which only passes the turn.
 		yield return new WaitForSeconds(2);
-		ball_main = Instantiate(ball_pre) as GameObject;
+		ball_main = Instantiate(ball_pre);
 		mset = true;
 		red1 = GameObject.Find("red1");
 		red2 = GameObject.Find("red2");
@@ -530,7 +503,7 @@ public class Controller : MonoBehaviour
 					tyel = false;
 					red = true; 
 					plus = 2;
-					ball_yellow = Instantiate(yellow_pre) as GameObject;
+					ball_yellow = Instantiate(yellow_pre);
 				}
 				else
 				{
@@ -540,7 +513,7 @@ public class Controller : MonoBehaviour
 					else if (any&&tpin) minus = 6;
 					else if (any&&tbla) minus = 7;
 					else minus = 4;
-					ball_yellow = Instantiate(yellow_pre) as GameObject;
+					ball_yellow = Instantiate(yellow_pre);
 				}
 			}
 
@@ -567,7 +540,7 @@ public class Controller : MonoBehaviour
 					tgre =false;
 					red = true; 
 					plus = 3;
-					ball_green = Instantiate(green_pre) as GameObject;
+					ball_green = Instantiate(green_pre);
 				}
 				else
 				{
@@ -576,7 +549,7 @@ public class Controller : MonoBehaviour
 					else if (any&&tpin) minus = 6;
 					else if (any&&tbla) minus = 7;
 					else minus = 4;
-					ball_green = Instantiate(green_pre) as GameObject;
+					ball_green = Instantiate(green_pre);
 				}
 			}
 			ball.next = false;
@@ -602,7 +575,7 @@ public class Controller : MonoBehaviour
 					tbro = false;
 					red = true; 
 					plus = 4;
-					ball_brown = Instantiate(brown_pre) as GameObject;
+					ball_brown = Instantiate(brown_pre);
 				}
 				else
 				{
@@ -611,7 +584,7 @@ public class Controller : MonoBehaviour
 					else if (any&&tpin) minus = 6;
 					else if (any&&tbla) minus = 7;
 					else minus = 4;
-					ball_brown = Instantiate(brown_pre) as GameObject;
+					ball_brown = Instantiate(brown_pre);
 				}
 			}
 			ball.next = false;
@@ -636,7 +609,7 @@ public class Controller : MonoBehaviour
 					tblu = false;
 					red = true; 
 					plus = 5;
-					ball_blue = Instantiate(blue_pre) as GameObject;
+					ball_blue = Instantiate(blue_pre);
 				}
 				else
 				{
@@ -645,7 +618,7 @@ public class Controller : MonoBehaviour
 					if (any&&tpin) minus = 6;
 					else if (any&&tbla) minus = 7;
 					else minus = 5;
-					ball_blue = Instantiate(blue_pre) as GameObject;
+					ball_blue = Instantiate(blue_pre);
 				}
 			}
 			ball.next = false;
@@ -670,7 +643,7 @@ public class Controller : MonoBehaviour
 					tpin = false;
 					red = true; 
 					plus = 6;
-					ball_pink = Instantiate(pink_pre) as GameObject;
+					ball_pink = Instantiate(pink_pre);
 				}
 				else
 				{
@@ -678,7 +651,7 @@ public class Controller : MonoBehaviour
 					// A pink potted out of turn costs at least 6.
 					if (any&&tbla) minus = 7;
 					else minus = 6;
-					ball_pink = Instantiate(pink_pre) as GameObject;
+					ball_pink = Instantiate(pink_pre);
 				}
 			}
 			ball.next = false;
@@ -706,12 +679,12 @@ public class Controller : MonoBehaviour
 					tbla = false;
 					red = true; 
 					plus = 7;
-					ball_black = Instantiate(black_pre) as GameObject;
+					ball_black = Instantiate(black_pre);
 				}
 				else
 				{
 					minus = 7;
-					ball_black = Instantiate(black_pre) as GameObject;
+					ball_black = Instantiate(black_pre);
 				}
 			}
 			ball.next = false;
@@ -1188,20 +1161,12 @@ public class Controller : MonoBehaviour
 
 							var v = transform.position;
 							v.y = transform.position.y + 0.2f;
-							var temp = v;
-							var v1 = temp;
-							v1.y=temp.y;
-							var v2 = v1;
-							transform.position = v2;
+							transform.position = v;
 						}
 						else if(touch.deltaPosition.y < -3 && lleft){
 							var v = transform.position;
 							v.y = transform.position.y - 0.2f;
-							var temp = v;
-							var v1 = temp;
-							v1.y=temp.y;
-							var v2 = v1;
-							transform.position = v2;
+							transform.position = v;
 						}
 						// amb grows with hold time and Lerp caps it at 1, so turning ramps up over
 						// the first second. force.x is measured from where the touch began, so a
@@ -1248,7 +1213,7 @@ public class Controller : MonoBehaviour
 
 	void cammove(){
 		var v = transform.eulerAngles;
-		if(((v.y >=0 & v.y <90) || (v.y >=270 & v.y <360)))
+		if((v.y >=0 && v.y <90) || (v.y >=270 && v.y <360))
 		{
 			// Chooses one of two fixed overhead views by which half of the yaw circle the camera
 			// faces. Yaw in [270, 90) moves to z 32 looking along 180, anything else to z -20
@@ -1267,8 +1232,7 @@ public class Controller : MonoBehaviour
 	{
 		// While khed is set, Update drops the aim line's vertices until regen clears it.
 		khed = true;
-		var v = Camera.main.transform.forward;
-		dir = v;
+		dir = Camera.main.transform.forward;
 		// In the default view the camera flies overhead during the shot. With mycam the top camera
 		// is switched on instead.
 		if (!mycam)
@@ -1358,78 +1322,56 @@ public class Controller : MonoBehaviour
 			}
 
 			lr.SetVertexCount (2);
-			int rand = 20;
 			var v = transform.eulerAngles;
-			v.x = rand;
+			v.x = 20;
 			transform.eulerAngles = v;
 
-			int rand2 = 90;
 			var v1 = transform.eulerAngles;
-			v1.y = rand2;
+			v1.y = 90;
 			transform.eulerAngles = v1;
 
-			int rand3 = 0;
 			var v2 = transform.eulerAngles;
-			v2.z = rand3;
+			v2.z = 0;
 			transform.eulerAngles = v2;
 
 
 			// Camera and danda are both placed 12 units behind the cue ball on x, level with its
 			// z, facing +x. For example, a cue ball at x -22 puts them at x -34.
-			var v3 = ball_main.transform.position.x - 12;
-			var temp = transform.position;
-			var v4 = temp;
-			v4.x=v3;
-			var v5 = v4;
-			transform.position = v5;
+			var v3 = transform.position;
+			v3.x = ball_main.transform.position.x - 12;
+			transform.position = v3;
 
 
-			var v6 = ball_main.transform.position.z;
-			var temp1 = transform.position;
-			var v7 = temp1;
-			v7.z=v6;
-			var v8 = v7;
-			transform.position = v8;
+			var v4 = transform.position;
+			v4.z = ball_main.transform.position.z;
+			transform.position = v4;
 
 
-			int rrand = 357;
-			var v9 = danda.transform.eulerAngles;
-			v9.x = rrand;
-			danda.transform.eulerAngles = v9;
+			var v5 = danda.transform.eulerAngles;
+			v5.x = 357;
+			danda.transform.eulerAngles = v5;
 
-			int rrand2 = 270;
-			var v10 = danda.transform.eulerAngles;
-			v10.y = rrand2;
-			danda.transform.eulerAngles = v10;
+			var v6 = danda.transform.eulerAngles;
+			v6.y = 270;
+			danda.transform.eulerAngles = v6;
 
-			int rrand3 = 0;
+			var v7 = danda.transform.eulerAngles;
+			v7.z = 0;
+			danda.transform.eulerAngles = v7;
 
-			var v11 = danda.transform.eulerAngles;
-			v11.z = rrand3;
-			danda.transform.eulerAngles = v11;
-
-			var v12 = ball_main.transform.position.x - 12;
-			var temp2 = danda.transform.position;
-			var v13 = temp2;
-			v13.x=v12;
-			var v14 = v13;
-			danda.transform.position = v14;
+			var v8 = danda.transform.position;
+			v8.x = ball_main.transform.position.x - 12;
+			danda.transform.position = v8;
 
 
-			var v15 = -0.8254167f;
-			var temp3 = danda.transform.position;
-			var v16 = temp3;
-			v16.y=v15;
-			var v17 = v16;
-			danda.transform.position = v17;
+			var v9 = danda.transform.position;
+			v9.y = -0.8254167f;
+			danda.transform.position = v9;
 
 
-			var v18 = ball_main.transform.position.z;
-			var temp4 = danda.transform.position;
-			var v19 = temp4;
-			v19.z=v18;
-			var v20 = v19;
-			danda.transform.position = v20;
+			var v10 = danda.transform.position;
+			v10.z = ball_main.transform.position.z;
+			danda.transform.position = v10;
 
 
 			// top_cam is hidden only in the default view. With mycam set it stays visible, and
@@ -1452,7 +1394,6 @@ public class Controller : MonoBehaviour
 	public void OnGUI()
 	{
 
-		Controller d = this; 
 		// Layout uses a fixed 1280×800 space scaled to the screen, so a 1920×1200 screen gives rx
 		// = ry = 1.5.
 		float rx = Screen.width / native_width;
@@ -1464,9 +1405,9 @@ public class Controller : MonoBehaviour
 		{	
 			// OnGUI runs several times a frame, and WinOnce makes the game-over ad message go out
 			// once. It needs an object named AdsManager in the scene.
-			if(!this.WinOnce)
+			if(!WinOnce)
 			{
-				this.WinOnce = true;
+				WinOnce = true;
 				GameObject.Find("AdsManager").SendMessage("showChartboostInterstitial");
 			}
 
@@ -1519,7 +1460,7 @@ public class Controller : MonoBehaviour
 
 			if(cue_point)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),dark);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),dark);
 				if(GUI.RepeatButton(new Rect(native_width/2-200,native_height/2-200,400,400),"",pont))
 				{
 					if(Input.touchCount > 0)
@@ -1593,67 +1534,67 @@ public class Controller : MonoBehaviour
 					black = GameObject.Find("black(Clone)");
 
 					if (red1 != null) {	
-						red1.GetComponent<Rigidbody>().constraints = 0;}
+						red1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red2 != null) {
-						red2.GetComponent<Rigidbody>().constraints = 0;}
+						red2.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red3 != null) {
-						red3.GetComponent<Rigidbody>().constraints = 0;}
+						red3.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red4 != null) {
-						red4.GetComponent<Rigidbody>().constraints = 0;}
+						red4.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red5 != null) {
-						red5.GetComponent<Rigidbody>().constraints = 0;}
+						red5.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red6 != null) {
-						red6.GetComponent<Rigidbody>().constraints = 0;}
+						red6.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red7 != null) {
-						red7.GetComponent<Rigidbody>().constraints = 0;}
+						red7.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red8 != null) {
-						red8.GetComponent<Rigidbody>().constraints = 0;}
+						red8.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red9 != null) {
-						red9.GetComponent<Rigidbody>().constraints = 0;}
+						red9.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (red10 != null) {
-						red10.GetComponent<Rigidbody>().constraints = 0;}
+						red10.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (yellow != null) {
-						yellow.GetComponent<Rigidbody>().constraints = 0;}
+						yellow.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (green != null) {
-						green.GetComponent<Rigidbody>().constraints = 0;}
+						green.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (brown != null) {
-						brown.GetComponent<Rigidbody>().constraints = 0;}
+						brown.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (blue != null) {
-						blue.GetComponent<Rigidbody>().constraints = 0;}
+						blue.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (pink != null) {
-						pink.GetComponent<Rigidbody>().constraints = 0;}
+						pink.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 
 
 					if (black != null) {
-						black.GetComponent<Rigidbody>().constraints = 0;}
+						black.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;}
 					// This flip is undone inside regen. At the start, regen finds no points or
 					// penalty and flips back, so player1 breaks. After a cue-ball pot, chupo's
 					// regen has already flipped once, so this flip puts the turn back on the
@@ -1663,7 +1604,7 @@ public class Controller : MonoBehaviour
 						Global.player1 = false;
 					else
 						Global.player1 = true;
-					d.regen();
+					regen();
 				}
 			}
 			// Mode 1 shows both names, both scores and the ball on. Other modes show one combined
@@ -1834,7 +1775,7 @@ public class Controller : MonoBehaviour
 					stime = 0;
 					dir = Camera.main.transform.forward;
 					if(!flik)
-						StartCoroutine(d.action());
+						StartCoroutine(action());
 				}
 
 			}
@@ -1866,7 +1807,7 @@ public class Controller : MonoBehaviour
 
 			if(wari_change)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),dark);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),dark);
 				// The label names the player who just lost the turn to a penalty. Yes flips the
 				// turn back so that player shoots again, and No keeps the change.
 				if(Global.player1)
