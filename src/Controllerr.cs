@@ -312,7 +312,7 @@ public class Controllerr : MonoBehaviour
 		// Aim line runs from the cue ball along the camera's forward direction with y left at
 		// zero, so the ray stays level with the table. If it hits nothing, the line keeps its last
 		// endpoints.
-		if ((!khed && !mset))
+		if (!khed && !mset)
 		{
 			fwd.x = Camera.main.transform.TransformDirection(Vector3.forward).x;
 			fwd.z = Camera.main.transform.TransformDirection(Vector3.forward).z;
@@ -586,7 +586,7 @@ public class Controllerr : MonoBehaviour
       GUI.DrawTexture(new Rect(0, 0, native_width, native_height), dark);
       GUI.DrawTexture(new Rect(native_width / 2 - gamepaused.width/2, native_height / 2 - gamepaused.height/2 - 60, gamepaused.width, gamepaused.height), gamepaused);
       // Buttons are the source art scaled by 0.2: 261 by 59 units.
-      if (GUI.Button(new Rect(260, 470, (float)0.2 * 1305, (float)0.2 * 295), "", mainmenu))
+      if (GUI.Button(new Rect(260, 470, 0.2f * 1305, 0.2f * 295), "", mainmenu))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
@@ -595,7 +595,7 @@ public class Controllerr : MonoBehaviour
 				Application.LoadLevel("main_menu");
 
 			}
-			if (GUI.Button(new Rect(547, 470, (float)0.2 * 1305, (float)0.2 * 295), "", restart))
+			if (GUI.Button(new Rect(547, 470, 0.2f * 1305, 0.2f * 295), "", restart))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
@@ -604,7 +604,7 @@ public class Controllerr : MonoBehaviour
 				Application.LoadLevel(Application.loadedLevelName);
 
 			}
-			if (GUI.Button(new Rect(840, 470, (float)0.2 * 1305, (float)0.2 * 295), "", resume))
+			if (GUI.Button(new Rect(840, 470, 0.2f * 1305, 0.2f * 295), "", resume))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
@@ -702,7 +702,7 @@ public class Controllerr : MonoBehaviour
 		else
 		if (cue_point)
 		{
-			GUI.DrawTexture(new Rect(0, 0, 1280, 800), dark);
+			GUI.DrawTexture(new Rect(0, 0, native_width, native_height), dark);
 			if (GUI.RepeatButton(new Rect((native_width / 2) - 200, (native_height / 2) - 200, 400, 400), "", cueball))
 			{
 				if (Input.touchCount > 0)
@@ -740,7 +740,7 @@ public class Controllerr : MonoBehaviour
 		{
 			if (!khed && !cue_point)
 			{
-				GUI.DrawTexture(new Rect(1230, 175, (float)0.2 * 315, (float)0.2 * 2250), pb_bg);
+				GUI.DrawTexture(new Rect(1230, 175, 0.2f * 315, 0.2f * 2250), pb_bg);
 				if (GUI.RepeatButton(new Rect(native_width - 128, native_height - 128, 128, 128), "", hit_btn))
 				{
 					atom = false;
@@ -772,7 +772,7 @@ public class Controllerr : MonoBehaviour
 					}
 					// Negative height draws the bar upward from y 605; at full charge 82 * 5 =
 					// 410, reaching y 195 inside the background that starts at 175.
-					GUI.DrawTexture(new Rect(1230, 605, (float)0.2 * 315, -(82 * variable)), pb);
+					GUI.DrawTexture(new Rect(1230, 605, 0.2f * 315, -(82 * variable)), pb);
 				}
 				else
 				if (Event.current.type == EventType.Repaint && !atom)
@@ -798,7 +798,7 @@ public class Controllerr : MonoBehaviour
 					{
 						// The chalk icon shows the current level; pressing it plays the chalk
 						// sound and restores full level.
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l1))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l1))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -810,7 +810,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel1 == 3250)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l2))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l2))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -822,7 +822,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel1 == 3000)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l3))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l3))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -834,7 +834,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel1 == 2800)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l4))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l4))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -848,7 +848,7 @@ public class Controllerr : MonoBehaviour
 				{
 					if (clevel2 == 3500)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l1))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l1))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -860,7 +860,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel2 == 3250)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l2))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l2))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -872,7 +872,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel2 == 3000)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l3))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l3))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
@@ -884,7 +884,7 @@ public class Controllerr : MonoBehaviour
 					else
 					if (clevel2 == 2800)
 					{
-						if (GUI.Button(new Rect(15, 690, (float)0.1 * 1000, (float)0.1 * 1000), "", l4))
+						if (GUI.Button(new Rect(15, 690, 0.1f * 1000, 0.1f * 1000), "", l4))
 						{
 							if (PlayerPrefs.GetInt("sound") == 0)
 							{
